@@ -1,0 +1,8 @@
+namespace GarriVel
+{
+    using System;
+    [Serializable]
+    public class PlayerData
+    {
+    }
+}

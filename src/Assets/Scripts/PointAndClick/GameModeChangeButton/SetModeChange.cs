@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace PointAndClick{
+    public class SetModeChange : GameModeChangeButton
+    {
+        protected override PAC_InGame.GAMEMODE GameMode
+        {
+            get
+            {
+                return PAC_InGame.GAMEMODE.SET;
+            }
+        }
+    }
+}

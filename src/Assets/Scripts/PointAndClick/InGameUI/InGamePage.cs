@@ -1,0 +1,9 @@
+using UnityEngine;
+using GarriVel;
+
+namespace PointAndClick{
+    public class InGamePage : GarriVel.Page
+    {
+        
+    } 
+}
