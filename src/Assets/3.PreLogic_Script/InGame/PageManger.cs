@@ -32,6 +32,7 @@ namespace GarriVel
             //컨텐츠 삭제
             if (InGamePage)
             {
+                Child.Remove(InGamePage);
                 if (GameManagerBasic.Get.Edit)
                 {
                     DestroyImmediate(InGamePage.gameObject);
@@ -51,6 +52,7 @@ namespace GarriVel
             //버튼 삭제
             if (UI_Page)
             {
+                Child.Remove(UI_Page);
                 if (GameManagerBasic.Get.Edit)
                 {
                     DestroyImmediate(UI_Page.gameObject);
@@ -75,6 +77,7 @@ namespace GarriVel
             base.dChange();
             if (InGamePage)
             {
+                Child.Remove(InGamePage);
                 if (GameManagerBasic.Get.Edit)
                 {
                     DestroyImmediate(InGamePage.gameObject);
@@ -87,6 +90,7 @@ namespace GarriVel
             }
             if (UI_Page)
             {
+                Child.Remove(UI_Page);
                 if (GameManagerBasic.Get.Edit)
                 {
                     DestroyImmediate(UI_Page.gameObject);

@@ -2,11 +2,10 @@ namespace PointAndClick
 {
 	using System.Collections.Generic;
 	using GarriVel;
-	using TMPro;
 	using UnityEngine;
 	using UnityEngine.UI;
 
-	public class PAC_InGame : InGamePage
+	public class PAC_InGame : GarriVel.InGamePage
 	{
 		public enum GAMEMODE
 		{
