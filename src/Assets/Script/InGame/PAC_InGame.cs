@@ -157,7 +157,7 @@ namespace PointAndClick
 				case 3:
 					return ref PlayerSaveData.TerrainObjectUpgrade;
 			}
-			return ref PlayerSaveData.PlantObjectUpgrade; ;
+			return ref PlayerSaveData.PlantObjectUpgrade;
 		}
 		public Dictionary<int, Dictionary<int, UpgradeLine>> TotalUpgradeTable;
 		public GameBasicData GameBasicData;

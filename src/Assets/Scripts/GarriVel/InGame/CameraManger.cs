@@ -21,7 +21,7 @@ namespace GarriVel
             rect.width = 1;
             rect.height = 1;
             Camera.rect = rect;
-            float scaleheight = ((float)Camera.orthographicSize * 2) * Camera.aspect / (((float)Camera.orthographicSize * 2)) / ((float)w / (float)h);
+            float scaleheight = (Camera.orthographicSize * 2) * Camera.aspect / (Camera.orthographicSize * 2) / (w / h);
             float scalewidth = 1f / scaleheight;
             if (scaleheight < 1)
             {

@@ -22,8 +22,6 @@ namespace PointAndClick{
 		bool Follow;
 
         private bool Set() {
-            bool answer = false;
-
             //그리드 유효 검사
             int _thisGridGroupID_ = -1;
             List<int> _grids_ = new List<int>();
@@ -33,12 +31,12 @@ namespace PointAndClick{
                 MapGrid _grid_ = objectGrids[i].CrashGrid;
 
                 if (_grid_==null){
-                    return answer;
+                    return false;
                 }
                 if (_thisGridGroupID_ != -1)
                 {
                     if(_grid_.GridGroup.GridGroupID != _thisGridGroupID_)
-                        return answer;
+                        return false;
                 }
                 else{
                     _thisGridGroupID_ = _grid_.GridGroup.GridGroupID;
@@ -64,8 +62,7 @@ namespace PointAndClick{
             //위치 배치
             transform.position = GetGridPos(_thisGridGroupID_,_grids_);
 
-            answer = true;
-            return answer;
+            return true;
         }
 
 
