@@ -5,7 +5,7 @@ public class BasicMouseEvents : MonoBehaviour, IPointerDownHandler,IEventSystemH
 
     public float DownTime;
 
-    public bool SelectObejct = false;
+    public bool SelectObject = false;
 
     protected bool MouseDown = false;
 
@@ -45,7 +45,7 @@ public class BasicMouseEvents : MonoBehaviour, IPointerDownHandler,IEventSystemH
         }
     }
     public virtual void OnBeginDrag(PointerEventData eventData) {
-        SelectObejct = true;
+        SelectObject = true;
     }
 
     public virtual void OnDrag(PointerEventData eventData) {

@@ -12,16 +12,16 @@ namespace GarriVel
             if (Canvas == null) { return; }
             CanvasScaler myscaler = Canvas.GetComponent<CanvasScaler>();
             myscaler.uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
-            Vector2 ReferenceSolution = new Vector2(w, h);
-            if (ReferenceSolution.x / 120f < 1f)
+            Vector2 ReferenceResolution = new Vector2(w, h);
+            if (ReferenceResolution.x / 120f < 1f)
             {
-                ReferenceSolution.x *= 120f;
+                ReferenceResolution.x *= 120f;
             }
-            if (ReferenceSolution.y / 120f < 1f)
+            if (ReferenceResolution.y / 120f < 1f)
             {
-                ReferenceSolution.y *= 120f;
+                ReferenceResolution.y *= 120f;
             }
-            myscaler.referenceResolution = ReferenceSolution;
+            myscaler.referenceResolution = ReferenceResolution;
             myscaler.screenMatchMode = CanvasScaler.ScreenMatchMode.Expand;
             myscaler.referencePixelsPerUnit = 100f;
             Camera.clearFlags = CameraClearFlags.Depth;
