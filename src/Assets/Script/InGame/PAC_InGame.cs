@@ -49,10 +49,10 @@ namespace PointAndClick
 		#region GameMode
 		GAMEMODE _myGameMode;
 		public GAMEMODE myGameMode { get => _myGameMode; set => GameModeChange(value); }
-		void GameModeChange(GAMEMODE g)
+		void GameModeChange(GAMEMODE mode)
 		{
-			if (g == myGameMode) { return; }
-			_myGameMode = g;
+			if (mode == myGameMode) { return; }
+			_myGameMode = mode;
 			_GameModeChange();
 		}
 		void _GameModeChange()
@@ -144,9 +144,9 @@ namespace PointAndClick
 		new public static PointAndClickGameManager Get { get => (PointAndClickGameManager)GameManagerBasic.Get; }
 		public PAC_InGame PAC_InGame { get => (PAC_InGame)InGamePage; }
 		public PlayerSaveData PlayerSaveData;
-		public ref int[] GetPlayerUpgradeList(int a)
+		public ref int[] GetPlayerUpgradeList(int objectType)
 		{
-			switch (a)
+			switch (objectType)
 			{
 				case 0:
 					return ref PlayerSaveData.PlantObjectUpgrade;
@@ -190,8 +190,8 @@ namespace PointAndClick
 			float AutoSpeedEa = 0;
 			for (int i = 0; i < 4; i++)
 			{
-				int[] a = GetPlayerUpgradeList(i);
-				for (int z = 0; z < a.Length; z++)
+				int[] upgradeList = GetPlayerUpgradeList(i);
+				for (int z = 0; z < upgradeList.Length; z++)
 				{
 					UpgradeData data = TotalUpgradeTable[i][z].upgradeDatas[GetPlayerUpgradeList(i)[z]];
 					ClickEa += data.AddEa;
@@ -226,9 +226,9 @@ namespace PointAndClick
 			PlayerDataRefresh();
 			return Success;
 		}
-		public UpgradeTable GetUpgradeTable(int a)
+		public UpgradeTable GetUpgradeTable(int objectType)
 		{
-			switch (a)
+			switch (objectType)
 			{
 				case 0:
 					return GameBasicData.PlantUpGrade;
@@ -283,9 +283,9 @@ namespace PointAndClick
 		}
 		protected override void Timer(float delta)
 		{
-			int a = PlayTimeM;
+			int minute = PlayTimeM;
 			base.Timer(delta);
-			if (a!=PlayTimeM)
+			if (minute!=PlayTimeM)
 			{
 				PAC_InGame.Player_NowMoney += PAC_InGame.AutoGetMoney;
 			}

@@ -188,9 +188,9 @@ namespace GarriVel
                 UIContentsArea = createobject.transform;
             }
         }
-        protected virtual void ChildAdd(PageManger a)
+        protected virtual void ChildAdd(PageManger page)
         {
-            base.ChildAdd(a);
+            base.ChildAdd(page);
         }
         /// <summary>
         /// 게임매니저가 대응하는 페이지 켜고 끄기
@@ -224,13 +224,13 @@ namespace GarriVel
             PageActivate(EndPage, false);
             MyGameState = GAMESTATE.INTRO;
         }
-        private void PageActivate(PageManger gamePage, bool b)
+        private void PageActivate(PageManger gamePage, bool activate)
         {
             if (gamePage == null) { return; }
-            gamePage.gameObject.SetActive(b);
+            gamePage.gameObject.SetActive(activate);
             if (Edit)
             {
-                if (b)
+                if (activate)
                 {
                     gamePage.MyState = STATE.ACTIVATE;
                 }
@@ -240,10 +240,10 @@ namespace GarriVel
                 }
             }
         }
-        private void GameStateChange(GAMESTATE a)
+        private void GameStateChange(GAMESTATE state)
         {
-            if (a == MyGameState) { return; }
-            _MyGameState = a;
+            if (state == MyGameState) { return; }
+            _MyGameState = state;
             _GameStateChange();
         }
         private void _GameStateChange()

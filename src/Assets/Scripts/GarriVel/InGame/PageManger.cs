@@ -102,10 +102,10 @@ namespace GarriVel
                 UI_Page = null;
             }
         }
-        protected virtual void ChildAdd(Page a)
+        protected virtual void ChildAdd(Page page)
         {
-            base.ChildAdd(a);
-            a.MyState = STATE.ACTIVATE;
+            base.ChildAdd(page);
+            page.MyState = STATE.ACTIVATE;
         }
         private void OnEnable()
         {

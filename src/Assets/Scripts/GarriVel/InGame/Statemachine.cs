@@ -16,14 +16,14 @@ namespace GarriVel
         [SerializeField]
         STATE _MyState;
         public List<Statemachine> Child = new List<Statemachine>();
-        protected virtual void ChildAdd(Statemachine a)
+        protected virtual void ChildAdd(Statemachine child)
         {
-            if (a == null) { return; }
+            if (child == null) { return; }
             if (Child == null)
             {
                 Child = new List<Statemachine>();
             }
-            Child.Add(a);
+            Child.Add(child);
         }
         /// <summary>
         /// 현재 상태 조정
@@ -32,10 +32,10 @@ namespace GarriVel
         protected virtual void Clean()
         {
         }
-        private void ChangeState(STATE a)
+        private void ChangeState(STATE state)
         {
-            if (a == MyState) { return; }
-            _MyState = a;
+            if (state == MyState) { return; }
+            _MyState = state;
             Clean();
             switch (MyState)
             {

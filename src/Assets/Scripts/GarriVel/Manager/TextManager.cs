@@ -37,22 +37,22 @@ namespace GarriVel
             }
         }
 
-        public string GetText(int a)
+        public string GetText(int code)
         {
             if(_textTable!=null)
             {
-                if (_textTable.ContainsKey(a))
+                if (_textTable.ContainsKey(code))
                 {
-                    return _textTable[a];
+                    return _textTable[code];
                 }
                 else
                 {
-                    return a.ToString();
+                    return code.ToString();
                 }
             }
             else
             {
-                return a.ToString();
+                return code.ToString();
             }
         }
 

@@ -44,10 +44,10 @@ namespace PointAndClick
         /// <summary>
         /// 하단 메뉴 활성화
         /// </summary>
-        public void DownMenuActivate(PAC_InGame.GAMEMODE a) {
+        public void DownMenuActivate(PAC_InGame.GAMEMODE mode) {
             GameObject _makeMenu_ = null;
 
-            switch (a) {
+            switch (mode) {
                 case PAC_InGame.GAMEMODE.UPGRADE:
                     if (SetMenu)
                     {
