@@ -169,14 +169,14 @@ namespace PointAndClick
 				{
 					for (int b = 0; b < GetUpgradeTable(a).upgradeLines.Count; b++)
 					{
-						UpgradeLine lin = GetUpgradeTable(a).upgradeLines[b];
-						if (!TotalUpgradeTable.ContainsKey(lin.ObjectData.ObjectType))
+						UpgradeLine line = GetUpgradeTable(a).upgradeLines[b];
+						if (!TotalUpgradeTable.ContainsKey(line.ObjectData.ObjectType))
 						{
-							TotalUpgradeTable.Add(lin.ObjectData.ObjectType, new Dictionary<int, UpgradeLine>());
+							TotalUpgradeTable.Add(line.ObjectData.ObjectType, new Dictionary<int, UpgradeLine>());
 						}
-						if (!TotalUpgradeTable[lin.ObjectData.ObjectType].ContainsKey(lin.ObjectData.ObjectIndex))
+						if (!TotalUpgradeTable[line.ObjectData.ObjectType].ContainsKey(line.ObjectData.ObjectIndex))
 						{
-							TotalUpgradeTable[lin.ObjectData.ObjectType].Add(lin.ObjectData.ObjectIndex, lin);
+							TotalUpgradeTable[line.ObjectData.ObjectType].Add(line.ObjectData.ObjectIndex, line);
 						}
 					}
 				}
@@ -207,12 +207,12 @@ namespace PointAndClick
 		{
 			bool Success = false;
 			int NowLv = GetPlayerUpgradeList(objecttype)[objectIndex];
-			UpgradeLine lin = TotalUpgradeTable[objecttype][objectIndex];
+			UpgradeLine line = TotalUpgradeTable[objecttype][objectIndex];
 			// 다음 업글 있는지 체크
-			if (lin.upgradeDatas.Count > NowLv + 1)
+			if (line.upgradeDatas.Count > NowLv + 1)
 			{
 				// 업글 내용
-				UpgradeData Upgrade = lin.upgradeDatas[NowLv + 1];
+				UpgradeData Upgrade = line.upgradeDatas[NowLv + 1];
 				// 업글 가능한지
 				if (Upgrade != null && Upgrade.Cost <= PlayerSaveData.Player_Money)
 				{
